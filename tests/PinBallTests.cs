@@ -46,7 +46,7 @@ namespace PinBall
                     bumper.Hit(new PinBall(game, 7, new Vector2(0, y), -Vector2.UnitY));
                     bumper.Draw(null);
                     game.GraphicsDevice.GetBackBufferData(new Rectangle(0, 0, 1, 1), pixels, 0, 1);
-                    Assert.Equal(y == 10 ? Color.White : new Color(128, 128, 128), pixels[0]);
+                    Assert.Equal(y == 10 ? Color.White : Color.Gray, pixels[0]);
                 }
             }
         }
